@@ -1,0 +1,49 @@
+using System;
+
+namespace Quatevia.Lotas.Domaine
+{
+	/// <summary>
+	/// Description résumée de Ano.
+	/// </summary>
+	public class Ano
+	{
+		private static int DATE_DEBUT_DEFAUT = 190501;
+
+		public string NumAnonyme{get;set;}
+		public string NumSequentielSejour{get;set;}
+		public string CodeRetour{get;set;}
+		public int DateEntree{get;set;}
+		public DateTime DateEntreeSejour{get;set;}
+        public DateTime DateSortieSejour { get; set; }
+
+		public static Ano Parse(string o)
+		{
+			if (o.Length >= 874)
+			{
+				int dateEntree = DATE_DEBUT_DEFAUT;
+				try
+				{
+                    var annee = o.Substring(26, 4).Trim();
+                    var mois = o.Substring(24, 2).Trim();
+                   
+                    var v = string.Format("{0}{1}",annee.PadLeft(4,'0'),mois.PadLeft(2,'0'));
+                    dateEntree = Convert.ToInt32(v); 
+				}
+				catch
+				{
+					dateEntree = DATE_DEBUT_DEFAUT;
+				}
+                return new Ano
+                {
+                    CodeRetour = o.Substring(30, 9),
+                    NumAnonyme = o.Substring(39, 17),
+                    NumSequentielSejour = o.Substring(78, 6),
+                    DateEntree = dateEntree,
+                    DateEntreeSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(84,8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateSortieSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(92, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                };
+			}
+            return null;
+		}
+	}
+}
