@@ -1,6 +1,9 @@
 using System;
+using System.Configuration;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Quatevia.LotasBase.Common;
 using Quatevia.LotasBase.Ihm;
 using Xunit;
 
@@ -37,6 +40,51 @@ namespace Quatevia.Lotas.Tests
                 menu.RechargerTreeView();
                 Assert.Equal(new[] { "Statistiques" }, menu.trvMenu.Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
+        }
+
+        static string LireLog(string nom)
+        {
+            string dossier = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + ConfigurationManager.AppSettings["REP_FICHIERS"] + ConfigurationManager.AppSettings["REP_LOG"];
+            using (FileStream flux = new FileStream(dossier + nom, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader lecteur = new StreamReader(flux))
+                return lecteur.ReadToEnd();
+        }
+
+        [Fact]
+        public void LogManager_ecrit_chaque_journal_dans_son_fichier()
+        {
+            LogManager.trace("message de trace");
+            LogManager.query("SELECT 1");
+            LogManager.fatal("erreur fatale");
+
+            string trace = LireLog("log-trace.txt"), query = LireLog("log-query.txt"), erreur = LireLog("log-error.txt");
+            Assert.Contains("message de trace", trace);
+            Assert.Contains("SELECT 1", query);
+            Assert.Contains("erreur fatale", erreur);
+            Assert.DoesNotContain("message de trace", query + erreur);
+            Assert.DoesNotContain("SELECT 1", trace + erreur);
+            Assert.DoesNotContain("erreur fatale", trace + query);
+        }
+
+        [Fact]
+        public void LotasException_journalise_message_contexte_et_pile()
+        {
+            Exception origine;
+            try
+            {
+                throw new InvalidOperationException("origine");
+            }
+            catch (Exception ex)
+            {
+                origine = ex;
+            }
+
+            new LotasException("import impossible", origine, "fichier RPSA");
+
+            string erreur = LireLog("log-error.txt");
+            Assert.Contains("EXCEPTION : import impossible", erreur);
+            Assert.Contains("CONTEXT : fichier RPSA", erreur);
+            Assert.Contains("STACK_TRACE : " + origine.StackTrace, erreur);
         }
     }
 }

@@ -52,6 +52,7 @@ namespace Quatevia.LotasBase.Common
                         _log = "log-query.txt";
                     }
                     rollingFileAppender.File = _cheminFichier + _log;
+                    rollingFileAppender.ActivateOptions();
                 }
             }
             catch
