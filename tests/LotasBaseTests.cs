@@ -9,6 +9,10 @@ using Xunit;
 
 namespace Quatevia.Lotas.Tests
 {
+    public class EcranTest : UserControl
+    {
+    }
+
     public class LotasBaseTests
     {
         /// <summary>
@@ -39,6 +43,14 @@ namespace Quatevia.Lotas.Tests
                 menu.FileName = "<Menus><Menu nom=\"Statistiques\" control=\"Exemple.Statistiques\"/></Menus>";
                 menu.RechargerTreeView();
                 Assert.Equal(new[] { "Statistiques" }, menu.trvMenu.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                menu.FileName = "<Menus><Menu nom=\"Parent\" control=\"Quatevia.Lotas.Tests.EcranTest\"><Menu nom=\"Enfant\" control=\"Exemple.Enfant\"/></Menu></Menus>";
+                menu.RechargerTreeView();
+                TreeNode parent = Assert.Single(menu.trvMenu.Nodes.Cast<TreeNode>());
+                Assert.Equal("Enfant", Assert.Single(parent.Nodes.Cast<TreeNode>()).Text);
+                typeof(TreeView).GetMethod("OnNodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(menu.trvMenu, new object[] { new TreeNodeMouseClickEventArgs(parent, MouseButtons.Left, 1, 0, 0) });
+                Assert.IsType<EcranTest>(Assert.Single(menu.CtrlParent.Controls.Cast<Control>()));
             }
         }
 

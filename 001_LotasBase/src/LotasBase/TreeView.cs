@@ -73,7 +73,7 @@ namespace Quatevia.LotasBase.Ihm
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(_filename);
 
-            RemplirTreeview(doc.SelectNodes("descendant::Menu"), null);
+            RemplirTreeview(doc.SelectNodes("descendant::Menu[not(ancestor::Menu)]"), null);
 
             // On ouvre l'ensemble des noeuds
             trvMenu.ExpandAll();
@@ -153,7 +153,7 @@ namespace Quatevia.LotasBase.Ihm
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(_filename);
 
-            RemplirTreeview(doc.SelectNodes("descendant::Menu"), null);
+            RemplirTreeview(doc.SelectNodes("descendant::Menu[not(ancestor::Menu)]"), null);
             // On ouvre l'ensemble des noeuds
             trvMenu.ExpandAll();
 
@@ -166,7 +166,9 @@ namespace Quatevia.LotasBase.Ihm
         /// <param name="node">Node du TreeView crée</param>
         private void RemplirTreeview(XmlNodeList xmlNodeList, TreeNode node)
         {
-            _lstCtrlSpe.Clear();
+            TreeNode parent = node;
+            if (parent == null)
+                _lstCtrlSpe.Clear();
 
             foreach (XmlNode o in xmlNodeList)//Parcours des noeuds du fichier XML
             {
@@ -188,8 +190,8 @@ namespace Quatevia.LotasBase.Ihm
                     RemplirTreeview(o.ChildNodes, node);
                 }
 
-                // On ajoute le Node à la racine du TreeView
-                trvMenu.Nodes.Add(node);
+                // On ajoute le Node à son parent, ou à la racine du TreeView
+                (parent == null ? trvMenu.Nodes : parent.Nodes).Add(node);
             }
 
         }
