@@ -1,4 +1,3 @@
-using Quatevia.LotasBase.Common;
 using System;
 
 namespace Quatevia.LotasBase.Common
