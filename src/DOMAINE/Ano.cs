@@ -16,15 +16,15 @@ namespace Quatevia.Lotas.Domaine
 		public DateTime DateEntreeSejour{get;set;}
         public DateTime DateSortieSejour { get; set; }
 
-		public static Ano Parse(string o)
+		public static Ano Parse(string ligne)
 		{
-			if (o.Length >= 874)
+			if (ligne.Length >= 874)
 			{
 				int dateEntree = DATE_DEBUT_DEFAUT;
 				try
 				{
-                    var annee = o.Substring(26, 4).Trim();
-                    var mois = o.Substring(24, 2).Trim();
+                    var annee = ligne.Substring(26, 4).Trim();
+                    var mois = ligne.Substring(24, 2).Trim();
                    
                     var v = string.Format("{0}{1}",annee.PadLeft(4,'0'),mois.PadLeft(2,'0'));
                     dateEntree = Convert.ToInt32(v); 
@@ -35,12 +35,12 @@ namespace Quatevia.Lotas.Domaine
 				}
                 return new Ano
                 {
-                    CodeRetour = o.Substring(30, 9),
-                    NumAnonyme = o.Substring(39, 17),
-                    NumSequentielSejour = o.Substring(78, 6),
+                    CodeRetour = ligne.Substring(30, 9),
+                    NumAnonyme = ligne.Substring(39, 17),
+                    NumSequentielSejour = ligne.Substring(78, 6),
                     DateEntree = dateEntree,
-                    DateEntreeSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(84,8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
-                    DateSortieSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(92, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateEntreeSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(84,8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateSortieSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(92, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
                 };
 			}
             return null;

@@ -60,11 +60,11 @@ namespace Quatevia.Lotas.Domaine {
 
 
 
-        public static FichCompIsoConta Parse(string o) {
-            if (o.Length >= 68) {
+        public static FichCompIsoConta Parse(string ligne) {
+            if (ligne.Length >= 68) {
                 //Le type de la la contention ou des isolements sur le séjour
                 string sTypeContentionIsolement = string.Empty;
-                switch (o.Substring(38, 1)) {
+                switch (ligne.Substring(38, 1)) {
                     case "A":
                         sTypeContentionIsolement = "1";
                         break;
@@ -85,30 +85,30 @@ namespace Quatevia.Lotas.Domaine {
                 string DebutMesure = string.Empty;
                 string FinMesure = string.Empty;
 
-                if (o.Length >= 78) {
-                    DebutMesure = o.Substring(61, 16);
-                    FinMesure = o.Substring(77, 16);
+                if (ligne.Length >= 78) {
+                    DebutMesure = ligne.Substring(61, 16);
+                    FinMesure = ligne.Substring(77, 16);
                 }
 
                 //les caractéristiques de la mesure
-                if (!String.IsNullOrWhiteSpace(o.Substring(54, 7))) {
+                if (!String.IsNullOrWhiteSpace(ligne.Substring(54, 7))) {
 
                     var fichComp = new FichCompIsoConta {
-                        NumFINESSePMSI = o.Substring(0, 9),
-                        AnneePeriodeTransmission = o.Substring(11, 4),
-                        MoisPeriodeTransmission = o.Substring(15, 2),
-                        AnneeDebutMesure = o.Substring(17, 4),
-                        MoisDebutMesure = o.Substring(21, 2),
-                        AnneeFinMesure = o.Substring(23, 4),
-                        MoisFinMesure = o.Substring(27, 2),
-                        NumSequentielSejourRPSA = o.Substring(29, 6),
+                        NumFINESSePMSI = ligne.Substring(0, 9),
+                        AnneePeriodeTransmission = ligne.Substring(11, 4),
+                        MoisPeriodeTransmission = ligne.Substring(15, 2),
+                        AnneeDebutMesure = ligne.Substring(17, 4),
+                        MoisDebutMesure = ligne.Substring(21, 2),
+                        AnneeFinMesure = ligne.Substring(23, 4),
+                        MoisFinMesure = ligne.Substring(27, 2),
+                        NumSequentielSejourRPSA = ligne.Substring(29, 6),
                         NumSequentielSequence =
-                            (String.IsNullOrWhiteSpace(o.Substring(35, 3))) ? 0 : Convert.ToInt32(o.Substring(35, 3)),
+                            (String.IsNullOrWhiteSpace(ligne.Substring(35, 3))) ? 0 : Convert.ToInt32(ligne.Substring(35, 3)),
                         TypeContentionIsolement = sTypeContentionIsolement,
-                        NumSequentielMesure = o.Substring(39, 5),
-                        IdentifiantMesure = o.Substring(44, 9),
-                        IndicateurMesure = o.Substring(53, 1),
-                        DureeMesure = o.Substring(54, 7),
+                        NumSequentielMesure = ligne.Substring(39, 5),
+                        IdentifiantMesure = ligne.Substring(44, 9),
+                        IndicateurMesure = ligne.Substring(53, 1),
+                        DureeMesure = ligne.Substring(54, 7),
                         HeureDebutMesure = DebutMesure,
                         HeureFinMesure = FinMesure,
                         NumLigne = CompteurLigne++

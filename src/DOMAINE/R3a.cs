@@ -27,25 +27,25 @@ namespace Quatevia.Lotas.Domaine
 
 
 
-        public static R3a Parse(string o)
+        public static R3a Parse(string ligne)
         {
-            if (o.Length >= 96)
+            if (ligne.Length >= 96)
             {
                 // Créer la liste dpda
                 Hashtable listHtDpDa = new Hashtable();
 
                 //DP
-                string sDP = o.Substring(88, 6).ToUpper();
+                string sDP = ligne.Substring(88, 6).ToUpper();
                 if (sDP.StartsWith("F"))
                     listHtDpDa.Add(sDP, sDP);
 
                 //DA
                 int nbDa;
-                int.TryParse(o.Substring(94, 2), out nbDa);
+                int.TryParse(ligne.Substring(94, 2), out nbDa);
 
                 for (int i = 0; i < nbDa; ++i)
                 {
-                    string sDa = o.Substring(96 + i * 6, 6).ToUpper();
+                    string sDa = ligne.Substring(96 + i * 6, 6).ToUpper();
                     if (sDa.StartsWith("F"))
                         if (!listHtDpDa.ContainsKey(sDa))
                             listHtDpDa.Add(sDa, sDa);
@@ -53,19 +53,19 @@ namespace Quatevia.Lotas.Domaine
 
                 return new R3a
                 {
-                    Finess = o.Substring(15, 9),
-                    Ipp = o.Substring(24,16),  
-                    IdentifiantSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(40, 5), 0),
-                    Age = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(45, 3), 0),
-                    Sexe = o.Substring(51, 1),
-                    FormActivite = o.Substring(57, 2),
-                    NumOrdre = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(65, 8), 0),
-                    Mois = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(73, 2), 0),
-                    Annee = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(75, 4), 0),
-                    NatureActe = o.Substring(79, 1),
-                    LieuActe = o.Substring(80, 3),
-                    CategProfInt = o.Substring(83, 1),
-                    Dp = o.Substring(88, 6),
+                    Finess = ligne.Substring(15, 9),
+                    Ipp = ligne.Substring(24,16),  
+                    IdentifiantSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(40, 5), 0),
+                    Age = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(45, 3), 0),
+                    Sexe = ligne.Substring(51, 1),
+                    FormActivite = ligne.Substring(57, 2),
+                    NumOrdre = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(65, 8), 0),
+                    Mois = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(73, 2), 0),
+                    Annee = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(75, 4), 0),
+                    NatureActe = ligne.Substring(79, 1),
+                    LieuActe = ligne.Substring(80, 3),
+                    CategProfInt = ligne.Substring(83, 1),
+                    Dp = ligne.Substring(88, 6),
                     NbDa = nbDa,
                     ListeDpDa = listHtDpDa,
                 };

@@ -36,16 +36,16 @@ namespace Quatevia.Lotas.Domaine
 
 
 
-        public static Rpsa Parse(string o)
+        public static Rpsa Parse(string ligne)
         {
-            if (o.Length >= 118)
+            if (ligne.Length >= 118)
             {
                 // DP DA
                 Hashtable htDpDa = new Hashtable();
                 string sDpDa = string.Empty;
 
                 // DP
-                string sDP = o.Substring(132, 6).ToUpper();
+                string sDP = ligne.Substring(132, 6).ToUpper();
                 if (String.IsNullOrWhiteSpace(sDP))
                     Console.WriteLine("vide");
                 if (sDP.StartsWith("F"))
@@ -57,11 +57,11 @@ namespace Quatevia.Lotas.Domaine
 
                 // DA
                 int nbDa;
-                int.TryParse(o.Substring(138, 2), out nbDa);
+                int.TryParse(ligne.Substring(138, 2), out nbDa);
 
                 for (int i = 0; i < nbDa; ++i)
                 {
-                    string codeDa = o.Substring(142 + i * 6, 6).ToUpper();
+                    string codeDa = ligne.Substring(142 + i * 6, 6).ToUpper();
                     if (codeDa.StartsWith("F"))
                         if (!htDpDa.ContainsKey(codeDa))
                         {
@@ -72,24 +72,24 @@ namespace Quatevia.Lotas.Domaine
 
                 return new Rpsa
                 {
-                    Ipp = o.Substring(24, 16),
-                    AgeAnnee = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(45, 3), 0),
-                    SexePatient = ((o.Substring(51, 1) == "1") ? "m" : "f"),
-                    FormeActivite = o.Substring(57, 2).Trim().PadLeft(2, '0'),
-                    NumSequentielSejour = o.Substring(59, 6),
-                    ModeEntreeSejour = o.Substring(65, 1),
-                    Provenance = o.Substring(66, 1),
-                    ModeSortieSejour = o.Substring(67, 1),
-                    Destination = o.Substring(68, 1),
-                    ModeLegalSoin = o.Substring(74, 1),
-                    IndicateurSequence = o.Substring(75, 1).ToUpper(),
-                    NumSequentielSequenceAuSeinSejour = Convert.ToInt32(o.Substring(76, 3)),
+                    Ipp = ligne.Substring(24, 16),
+                    AgeAnnee = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(45, 3), 0),
+                    SexePatient = ((ligne.Substring(51, 1) == "1") ? "m" : "f"),
+                    FormeActivite = ligne.Substring(57, 2).Trim().PadLeft(2, '0'),
+                    NumSequentielSejour = ligne.Substring(59, 6),
+                    ModeEntreeSejour = ligne.Substring(65, 1),
+                    Provenance = ligne.Substring(66, 1),
+                    ModeSortieSejour = ligne.Substring(67, 1),
+                    Destination = ligne.Substring(68, 1),
+                    ModeLegalSoin = ligne.Substring(74, 1),
+                    IndicateurSequence = ligne.Substring(75, 1).ToUpper(),
+                    NumSequentielSequenceAuSeinSejour = Convert.ToInt32(ligne.Substring(76, 3)),
                     DureeSejour =
-                        QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(79, 5), 0) +
-                        QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(92, 3), 0) - 1,
-                    NbJourPresence = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(o.Substring(95, 3), 0),
-                    IndicateurDerniereSequenceSejour = o.Substring(85, 1) == "1",
-                    AnneeDateFinSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(String.Format("{0}{1}", o.Substring(88, 4), o.Substring(86, 2)), DATE_FIN_DEFAUT),
+                        QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(79, 5), 0) +
+                        QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(92, 3), 0) - 1,
+                    NbJourPresence = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(ligne.Substring(95, 3), 0),
+                    IndicateurDerniereSequenceSejour = ligne.Substring(85, 1) == "1",
+                    AnneeDateFinSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.SafeConvert(String.Format("{0}{1}", ligne.Substring(88, 4), ligne.Substring(86, 2)), DATE_FIN_DEFAUT),
                     Dp = sDP,
                     NbDa = nbDa,
                     ListeHtDpDa = htDpDa,

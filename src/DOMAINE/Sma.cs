@@ -13,17 +13,17 @@ namespace Quatevia.Lotas.Domaine
 		public string FinessIPE{get;set;}
 		public string SignatureRAA{get;set;}
 
-        public static Sma ParseLigneSma(string o)
+        public static Sma ParseLigneSma(string ligne)
         {
-            string[] result = o.Split('|');
-            if (result.Length > 2)
+            string[] champs = ligne.Split('|');
+            if (champs.Length > 2)
             {
 
                 return new Sma
                 {
-                    FinessPMSI = result[0],
-                    FinessIPE = result[1],
-                    SignatureRAA = result[2]
+                    FinessPMSI = champs[0],
+                    FinessIPE = champs[1],
+                    SignatureRAA = champs[2]
                 };
             }
             return null;

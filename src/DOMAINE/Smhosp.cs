@@ -13,17 +13,17 @@ namespace Quatevia.Lotas.Domaine
 		public string FinessIPE{get;set;}
 		public string SignatureRPSA{get;set;}
 
-        public static Smhosp ParseLigneSmhosp(string o)
+        public static Smhosp ParseLigneSmhosp(string ligne)
         {
-            string[] result = o.Split('|');
-            if (result.Length > 2)
+            string[] champs = ligne.Split('|');
+            if (champs.Length > 2)
             {
 
                 return new Smhosp
                 {
-                    FinessPMSI = result[0],
-                    FinessIPE = result[1],
-                    SignatureRPSA = result[2]
+                    FinessPMSI = champs[0],
+                    FinessIPE = champs[1],
+                    SignatureRPSA = champs[2]
                 };
             }
             return null;

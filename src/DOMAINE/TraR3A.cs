@@ -11,15 +11,15 @@ namespace Quatevia.Lotas.Domaine
 	    public DateTime DateActe;
 	    public int NumOrde;
 
-		public static TraR3A Parse(string o)
+		public static TraR3A Parse(string ligne)
 		{
-            if (o.Length == 56)
+            if (ligne.Length == 56)
             {
                 return new TraR3A
                        {
-                           Ipp = o.Substring(0, 20),
-                           DateActe = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(20, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
-                           NumOrde = Convert.ToInt32(o.Substring(28, 8))
+                           Ipp = ligne.Substring(0, 20),
+                           DateActe = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(20, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                           NumOrde = Convert.ToInt32(ligne.Substring(28, 8))
                        };
             }
             return null;

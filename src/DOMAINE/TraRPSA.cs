@@ -17,20 +17,20 @@ namespace Quatevia.Lotas.Domaine
 
 	    public  string Ipp { get; set; }
 
-        public static TraRPSA Parse(string o)
+        public static TraRPSA Parse(string ligne)
         {
-            if (o.Length == 89)
+            if (ligne.Length == 89)
             {
                 return new TraRPSA
                 {
-                    Ipp = o.Substring(0, 20),
-                    NumSeqRPSA = o.Substring(28, 6),
-                    NumSequentielSequence = o.Substring(34, 3),
-                    NumSejour = o.Substring(37, 20),
-                    DateEntreeSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(57, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
-                    DateSortieSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(65, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
-                    DateEntreeSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(73, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
-                    DateSortieSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(o.Substring(81, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT)
+                    Ipp = ligne.Substring(0, 20),
+                    NumSeqRPSA = ligne.Substring(28, 6),
+                    NumSequentielSequence = ligne.Substring(34, 3),
+                    NumSejour = ligne.Substring(37, 20),
+                    DateEntreeSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(57, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateSortieSejour = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(65, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateEntreeSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(73, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT),
+                    DateSortieSequence = QUATEVIA.UtilsLoTas.UtilsLoTas.Parse2DateTimeOrDefault(ligne.Substring(81, 8), QUATEVIA.UtilsLoTas.UtilsLoTas.DATE_FIN_DEFAUT)
                 };
             }
             return null;

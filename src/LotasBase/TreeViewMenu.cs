@@ -170,24 +170,24 @@ namespace Quatevia.LotasBase.Ihm
             if (parent == null)
                 _lstCtrlSpe.Clear();
 
-            foreach (XmlNode o in xmlNodeList)//Parcours des noeuds du fichier XML
+            foreach (XmlNode xmlNode in xmlNodeList)//Parcours des noeuds du fichier XML
             {
                 // On crée le node du TreeView
                 node = new TreeNode();
 
                 // Valeur du node
-                node.Text = o.Attributes["nom"].Value;
-                node.Tag = o.Attributes["control"].Value;
+                node.Text = xmlNode.Attributes["nom"].Value;
+                node.Tag = xmlNode.Attributes["control"].Value;
 
                 // On Instencie le control si il existe
-                Control ctrl = (Control)Assembly.GetEntryAssembly().CreateInstance(o.Attributes["control"].Value);
+                Control ctrl = (Control)Assembly.GetEntryAssembly().CreateInstance(xmlNode.Attributes["control"].Value);
 
-                _lstCtrlSpe.Add(new ControleSpecifique(o.Attributes["control"].Value, ctrl));
+                _lstCtrlSpe.Add(new ControleSpecifique(xmlNode.Attributes["control"].Value, ctrl));
 
-                if (o.HasChildNodes)
+                if (xmlNode.HasChildNodes)
                 {
                     //on solicite la propriété récursive
-                    RemplirTreeview(o.ChildNodes, node);
+                    RemplirTreeview(xmlNode.ChildNodes, node);
                 }
 
                 // On ajoute le Node à son parent, ou à la racine du TreeView
