@@ -25,9 +25,7 @@ namespace Quatevia.Lotas.Domaine
 				{
                     var annee = ligne.Substring(26, 4).Trim();
                     var mois = ligne.Substring(24, 2).Trim();
-                   
-                    var v = string.Format("{0}{1}",annee.PadLeft(4,'0'),mois.PadLeft(2,'0'));
-                    dateEntree = Convert.ToInt32(v); 
+                    dateEntree = Convert.ToInt32(string.Format("{0}{1}",annee.PadLeft(4,'0'),mois.PadLeft(2,'0')));
 				}
 				catch
 				{

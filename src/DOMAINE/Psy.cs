@@ -46,19 +46,16 @@ namespace Quatevia.Lotas.Domaine
 
         public bool VerifElemDansList(List<Psy> listeInfo)
         {
-            var result = listeInfo.Exists(o => o.NOSEJ == NOSEJ);
-            return result;
+            return listeInfo.Exists(o => o.NOSEJ == NOSEJ);
         }
 
         public bool VerifElemDansListSmic(List<Psy> listeInfo)
         {
-            var result = listeInfo.Exists(o => o.NOSEJ == NOSEJ && o.IPP == IPP);
-            return result;
+            return listeInfo.Exists(o => o.NOSEJ == NOSEJ && o.IPP == IPP);
         }
         public bool VerifElemDansListAMBU(List<Psy> listeInfo)
         {
-            var result = listeInfo.Exists(o => o.IPP == IPP);
-            return result;
+            return listeInfo.Exists(o => o.IPP == IPP);
         }
     }
 }

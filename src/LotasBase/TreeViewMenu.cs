@@ -163,17 +163,16 @@ namespace Quatevia.LotasBase.Ihm
         /// Procédure récursive d'affichage des noeuds du fichier XML dans la TreeView
         /// </summary>
         /// <param name="xmlNodeList">Noeud du fichier XML passé</param>
-        /// <param name="node">Node du TreeView crée</param>
-        private void RemplirTreeview(XmlNodeList xmlNodeList, TreeNode node)
+        /// <param name="parent">Node du TreeView crée</param>
+        private void RemplirTreeview(XmlNodeList xmlNodeList, TreeNode parent)
         {
-            TreeNode parent = node;
             if (parent == null)
                 _lstCtrlSpe.Clear();
 
             foreach (XmlNode xmlNode in xmlNodeList)//Parcours des noeuds du fichier XML
             {
                 // On crée le node du TreeView
-                node = new TreeNode();
+                TreeNode node = new TreeNode();
 
                 // Valeur du node
                 node.Text = xmlNode.Attributes["nom"].Value;
